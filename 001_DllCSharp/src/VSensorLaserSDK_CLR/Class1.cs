@@ -1,0 +1,6 @@
+namespace VSensorLaserSDK_CLR
+{
+    public class Class1
+    {
+    }
+}
