@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Dll_CSharp;
+using Dll_CSharp_VSensor;
 
 public class VSensorResultListOperate: IDisposable
 {

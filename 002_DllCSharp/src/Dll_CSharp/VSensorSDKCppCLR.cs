@@ -1,4 +1,5 @@
 using Dll_CSharp;
+using Dll_CSharp_VSensor;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 
@@ -17,4 +18,27 @@ namespace Dll_CSharp
 public struct VSensorCallbackFunc
 {
     private long storage;
+
+    /// <summary>
+    /// Allocates the holder from unmanaged memory; its storage keeps the GCHandle of the result buffer.
+    /// </summary>
+    public static unsafe VSensorCallbackFunc* New()
+    {
+        VSensorCallbackFunc* pFunc = (VSensorCallbackFunc*)NativeMemory.AllocZeroed((nuint)sizeof(VSensorCallbackFunc));
+        pFunc->storage = (long)GCHandle.ToIntPtr(GCHandle.Alloc(new VSensorResultListOperate()));
+        return pFunc;
+    }
+
+    public unsafe void set_arraySize(int count)
+    {
+        ((VSensorResultListOperate)GCHandle.FromIntPtr((nint)storage).Target).setBufferCount((uint*)&count);
+    }
+
+    public static unsafe void Delete(VSensorCallbackFunc* pFunc)
+    {
+        GCHandle handle = GCHandle.FromIntPtr((nint)pFunc->storage);
+        ((VSensorResultListOperate)handle.Target).Dispose();
+        handle.Free();
+        NativeMemory.Free(pFunc);
+    }
 }
