@@ -1,4 +1,5 @@
 using Dll_CSharp_VSensor;
+using VSENSOR;
 using Xunit;
 
 public class VSensorDLLTests
@@ -25,5 +26,38 @@ public class VSensorDLLTests
         using var dll = new VSensorDLL();
         byte[] img = null;
         Assert.Equal(-117, dll.CameraOut(ref img));
+    }
+
+    [Fact]
+    public void DeviceCommandsReturnSdkCodeAndOptionsReachSdk()
+    {
+        using var dll = new VSensorDLL();
+        Assert.Equal(0, dll.DeviceParameterInit());
+        Assert.Equal(0, dll.SetDeviceSysOption("GainLevel", "3"));
+        Assert.Equal("3", VSensor.SysOptions["GainLevel"]);
+        Assert.Equal(0, dll.ResetUserSettingData());
+        Assert.Equal(0, dll.SetCameraOnceWB());
+        Assert.Equal(0, dll.ContinuousRestructionStop());
+        Assert.Equal(0, dll.ResetExternalTriggerCounterTriggers());
+        Assert.Equal(0, dll.ClearCloudBuffer());
+        Assert.Equal(0, dll.DeviceUnInit());
+    }
+
+    [Fact]
+    public void ResultBufferCountTakesZeroToHundred()
+    {
+        using var dll = new VSensorDLL();
+        Assert.Equal(0, dll.setCallbackFuncGetResultBufferCount(0));
+        Assert.Equal(0, dll.setCallbackFuncGetResultBufferCount(100));
+        Assert.Equal(-114, dll.setCallbackFuncGetResultBufferCount(-1));
+        Assert.Equal(-114, dll.setCallbackFuncGetResultBufferCount(101));
+    }
+
+    [Fact]
+    public void SecondDisposeReleasesNothingTwice()
+    {
+        var dll = new VSensorDLL();
+        dll.Dispose();
+        dll.Dispose();
     }
 }

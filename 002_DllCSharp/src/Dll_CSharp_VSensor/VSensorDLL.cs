@@ -7,6 +7,13 @@ namespace Dll_CSharp_VSensor
 {
 	public unsafe class VSensorDLL : IDisposable
 	{
+		public VSensorDLL()
+		{
+			m_pVSensorSDK = VSensor.New();
+			m_pResult = VSensorResult.New();
+			m_pVSensorCallbackFunc = VSensorCallbackFunc.New();
+		}
+
 		public int SetDeviceSysOption(String optionName, String value)
 		{
 			IntPtr optionNamePtr = Marshal.StringToHGlobalAnsi(optionName);
