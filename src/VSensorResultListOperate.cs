@@ -7,7 +7,7 @@ public class VSensorResultListOperate: IDisposable
 {
     private List<VSensorResultCLR> listResult_;
     private int listCount_ = 20;
-    public VSensorResultListOperate() : base()
+    public VSensorResultListOperate()
     {
         listResult_ = new List<VSensorResultCLR>();   
     }
@@ -20,15 +20,14 @@ public class VSensorResultListOperate: IDisposable
         listCount_ = *((int *)count);
         // Setting the size always discards stored results.
         listResult_.Clear();
-        GC.KeepAlive((object)this);
+        GC.KeepAlive(this);
     }
     public VSensorResultCLR getResult()
     {
             // Returns the last entry, or null when the buffer is empty.
             if (listResult_.Count > 0)
             {
-                VSensorResultCLR result;
-                result = listResult_[listResult_.Count - 1];
+                VSensorResultCLR result = listResult_[listResult_.Count - 1];
                 GC.KeepAlive(this);
                 return result;
             }        
@@ -39,7 +38,7 @@ public class VSensorResultListOperate: IDisposable
     protected virtual void Dispose(Boolean disposing)
 
     {
-        if (disposing == true)
+        if (disposing)
         {
             ReleaseResources();
         }

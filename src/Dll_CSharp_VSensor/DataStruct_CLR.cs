@@ -44,7 +44,7 @@ namespace Dll_CSharp_VSensor
 
                 RGBMap = new byte[iWidthRgb* iHeightRgb * 3];
 
-                posx = new int[(iHeight)];
+                posx = new int[iHeight];
                 posy = new int[iHeight];
             }
             else if (flag == 1)
@@ -60,7 +60,7 @@ namespace Dll_CSharp_VSensor
 
                 GraySrcMap = new byte[iWidth * iHeight * 2];
 
-                posx = new int[(iHeight)];
+                posx = new int[iHeight];
                 posy = new int[iHeight];
             }
         }
@@ -89,7 +89,7 @@ namespace Dll_CSharp_VSensor
 
             RGBMap = new byte[iWidthRgb * iHeightRgb * 3];
 
-            posx = new int[(iHeight)];
+            posx = new int[iHeight];
             posy = new int[iHeight];
         }
 
@@ -117,7 +117,7 @@ namespace Dll_CSharp_VSensor
 
             RGBMap = new byte[iWidthRgb * iHeightRgb * 3];
 
-            posx = new int[(iHeight)];
+            posx = new int[iHeight];
             posy = new int[iHeight];
         }
 

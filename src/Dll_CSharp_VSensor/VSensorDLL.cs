@@ -79,8 +79,7 @@ namespace Dll_CSharp_VSensor
 
 		public int CameraOut(ref byte[] imgBuffer)
 		{
-			int ret = -117;
-			return ret;
+			return -117;
 		}
 
 		public int DeviceUnInit()
@@ -92,7 +91,6 @@ namespace Dll_CSharp_VSensor
 
 		public int SetLimitArrayIndex(int min, int max)
 		{
-			int ret = 0;
 			if (min<0)
 				return -114;
 			else if (max < 0)
@@ -105,15 +103,13 @@ namespace Dll_CSharp_VSensor
 
 			m_isLimitArrayOpen = true;
 
-			return ret;
+			return 0;
 		}
 
 		/* -------- 事件 周期(决定回调函数的运作方式，防止数据覆盖) ----------*/
 
 		public int setCallbackFuncGetResultBufferCount(int count)
 		{
-
-			int ret = 0;
 
 			if (count < 0)
 				return -114;
@@ -123,7 +119,7 @@ namespace Dll_CSharp_VSensor
 			m_pVSensorCallbackFunc->set_arraySize(count);
 			GC.KeepAlive(this);
 
-			return ret;
+			return 0;
 		}
 
 		protected virtual void Dispose(bool disposing)
