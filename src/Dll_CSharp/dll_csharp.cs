@@ -15,8 +15,8 @@ namespace Dll_CSharp
             if (pCameraInfo == null)
                 return;
 
-            CameraName = Module1.op((NativeString*)pCameraInfo);
-            Address = Module1.op((NativeString*)((byte*)pCameraInfo + 32));
+            CameraName = Module1.ToManagedString((NativeString*)pCameraInfo);
+            Address = Module1.ToManagedString((NativeString*)((byte*)pCameraInfo + 32));
             uInstance = *(uint*)((byte*)pCameraInfo + 64);
         }
     }
@@ -60,7 +60,7 @@ namespace Dll_CSharp
             {
                 VSENSORLASER.VSensorLaser* sdk = pVSensorLaserSDK;
                 if (sdk != null)
-                    Module1.mm(sdk, 1u);
+                    Module1.DeleteVSensorLaser(sdk, 1u);
                 pVSensorLaserSDK = null;
             }
             if (pResult != null)
@@ -72,22 +72,22 @@ namespace Dll_CSharp
 
         public unsafe int ResetUserSettingData()
         {
-            return Module1.tg(pVSensorLaserSDK);
+            return Module1.ResetUserSettingData(pVSensorLaserSDK);
         }
 
         public unsafe int ContinuousRestructionStop()
         {
-            return Module1.uf(pVSensorLaserSDK);
+            return Module1.ContinuousRestructionStop(pVSensorLaserSDK);
         }
 
         public unsafe int ClearCloudBuffer()
         {
-            return Module1.ui(pVSensorLaserSDK);
+            return Module1.ClearCloudBuffer(pVSensorLaserSDK);
         }
 
         public unsafe int DeviceUnInit()
         {
-            return Module1.up(pVSensorLaserSDK);
+            return Module1.DeviceUnInit(pVSensorLaserSDK);
         }
 
         protected virtual void Dispose(bool disposing)
